@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ComponentCash : MonoBehaviour {
+	void Update () {
+		Cash.Update();
+	}
+}

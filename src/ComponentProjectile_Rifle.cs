@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ComponentProjectile_Rifle : MonoBehaviour
+{
+	public SD_IA_ProjectileRifle projectile;
+	void Update () {
+		projectile.Update();
+	}
+}

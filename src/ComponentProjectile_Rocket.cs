@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ComponentProjectile_Rocket : MonoBehaviour
+{
+	void Start () {}
+	void Update () {}
+}

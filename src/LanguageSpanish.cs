@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LanguageSpanish : MonoBehaviour {
+	
+	public static string NewWaveComing(string key,int count){
+		string result = count+" "+LanguageManager.misc["WaveTemplateA"];
+		if(count>1)
+			result += "s";
+		result += " "+LanguageManager.misc["WaveTemplateB"]+" ";
+		return result + LanguageManager.misc[key];
+	}
+}

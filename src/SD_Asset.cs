@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SD_Asset {
+	public string name;
+	public string go;
+}
