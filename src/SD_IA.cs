@@ -4,6 +4,17 @@ using SAMA;
 
 public class SD_IA 
 {
+	// ----------------------------------------------
+	// Type : the values of type that TouchSelection_Asset tells apart
+	// ----------------------------------------------
+	public static class Type
+	{
+		public const byte player = 0;
+		public const byte structure = 2;
+		public const byte special = 3;
+		public const byte tower = 4;
+		public const byte mobile = 5;
+	}
 	
 	public bool										isAllie;
 	public bool										isDead;

@@ -1,0 +1,166 @@
+// The start: does Unity's part for the game's scripts. It builds the main scene's objects, runs the
+// engine loop frame by frame, applies the commands typed on stdin (one a line) and prints what the
+// screen shows. Options: --platform android|desktop, --ouya, --prefs FILE, --size WxH, --seed N.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+static class Program
+{
+	static bool touch;
+
+	static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		string prefs = "PlayerPrefs.txt", size = "1024x768";
+		bool ouya = false;
+		for (int i = 0; i < args.Length; i++)
+		{
+			string next = i + 1 < args.Length ? args[i + 1] : "";
+			switch (args[i])
+			{
+				case "--platform": Application.platform = next == "desktop" ? RuntimePlatform.WindowsPlayer : next == "ios" ? RuntimePlatform.IPhonePlayer : RuntimePlatform.Android; i++; break;
+				case "--ouya": ouya = true; break;
+				case "--prefs": prefs = next; i++; break;
+				case "--size": size = next; i++; break;
+				case "--seed": UnityEngine.Random.generator = new System.Random(int.Parse(next)); i++; break;
+				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+			}
+		}
+		string[] wh = size.Split('x');
+		Screen.width = int.Parse(wh[0]);
+		Screen.height = int.Parse(wh[1]);
+		PlayerPrefs.path = Path.GetFullPath(prefs);
+		touch = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+
+		// The main scene.
+		GameObject scripts = new GameObject("_Scripts");
+		GameObject appStart = new GameObject("Script_AppStart");
+		appStart.transform.parent = scripts.transform;
+		appStart.AddComponent<AppStart>();
+		TouchSelection_Asset selection = new GameObject("Script_TouchSelection_Asset").AddComponent<TouchSelection_Asset>();
+		selection.lmAllie = LayerMask.GetMask("Allie");
+		selection.lmSubMenu = LayerMask.GetMask("PopUpMenu");
+		selection.lmLevel = LayerMask.GetMask("Level");
+		if (ouya) new GameObject("OuyaGameObject");
+
+		EngineLoop.Frame();
+		string line;
+		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line == "" || line.StartsWith("#")) continue;
+			Console.WriteLine("> " + line);
+			if (!Run(line)) break;
+		}
+		EngineLoop.Quit();
+		return 0;
+	}
+
+	static bool Run(string line)
+	{
+		string[] w = line.Split(' ');
+		string rest = line.Substring(w[0].Length).Trim();
+		float x, y;
+		switch (w[0])
+		{
+			case "frames": Frames(int.Parse(w[1])); break;
+			case "tap":
+				if (Point(rest, out x, out y)) { Press(x, y, x, y, 0); }
+				break;
+			case "drag":
+				float x2 = float.Parse(w[w.Length - 2]), y2 = float.Parse(w[w.Length - 1]);
+				if (Point(string.Join(" ", w, 1, w.Length - 3), out x, out y)) Press(x, y, x2, y2, 10);
+				break;
+			case "key":
+				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);
+				Input.keys.Add(key); Input.keysDown.Add(key); Frames(1);
+				Input.keys.Remove(key); Input.keysUp.Add(key); Frames(2);
+				break;
+			case "axis": Input.axes[string.Join(" ", w, 1, w.Length - 2)] = float.Parse(w[w.Length - 1]); break;
+			case "button":
+				OuyaExampleCommon.pressed.Add(int.Parse(w[1])); Frames(1);
+				OuyaExampleCommon.pressed.Clear(); Frames(1);
+				break;
+			case "screen":
+				Console.WriteLine("screen " + Screen.width + "x" + Screen.height);
+				foreach (GUI.Control c in GUI.drawn) Console.WriteLine("  " + c);
+				break;
+			case "quit": return false;
+			default: Console.WriteLine("unknown command: " + w[0]); break;
+		}
+		return true;
+	}
+
+	static void Frames(int n)
+	{
+		for (int i = 0; i < n && !Application.quitRequested; i++) EngineLoop.Frame();
+	}
+
+	// A point in GUI coordinates (pixels from the top-left): "X Y", the centre of the control drawn
+	// last frame with that text or texture name, or where an object of that name shows on screen.
+	static bool Point(string what, out float x, out float y)
+	{
+		string[] p = what.Split(' ');
+		if (p.Length == 2 && float.TryParse(p[0], out x) && float.TryParse(p[1], out y)) return true;
+		for (int i = GUI.drawn.Count - 1; i >= 0; i--)
+			if (GUI.drawn[i].label == what)
+			{
+				Rect r = GUI.drawn[i].rect;
+				x = r.x + r.width / 2;
+				y = r.y + r.height / 2;
+				return true;
+			}
+		GameObject go = GameObject.Find(what), cam = GameObject.Find("CameraMain");
+		if (go && cam)
+		{
+			Vector3 s = cam.GetComponent<Camera>().WorldToScreenPoint(go.transform.position);
+			x = s.x;
+			y = Screen.height - s.y;
+			Console.WriteLine(what + " is at " + x.ToString("0") + " " + y.ToString("0"));
+			return true;
+		}
+		Console.WriteLine("nothing drawn or shown is called " + what);
+		x = y = 0;
+		return false;
+	}
+
+	// Presses at one point, moves in steps to the other, releases, then lets one more frame run.
+	// On a phone the finger is also mouse button 0.
+	static void Press(float x1, float y1, float x2, float y2, int steps)
+	{
+		Vector2 last = new Vector2(x1, Screen.height - y1);
+		Input.mousePosition = last;
+		Input.mouse[0] = Input.mouseDown[0] = true;
+		SetTouch(last, Vector2.zero, TouchPhase.Began);
+		Frames(1);
+		float ax, ay;
+		Input.axes.TryGetValue("Mouse X", out ax);
+		Input.axes.TryGetValue("Mouse Y", out ay);
+		for (int i = 1; i <= steps; i++)
+		{
+			Vector2 p = new Vector2(x1 + (x2 - x1) * i / steps, Screen.height - (y1 + (y2 - y1) * i / steps));
+			Input.mousePosition = p;
+			Input.axes["Mouse X"] = ax + (p.x - last.x) * 0.1f;
+			Input.axes["Mouse Y"] = ay + (p.y - last.y) * 0.1f;
+			SetTouch(p, p - last, TouchPhase.Moved);
+			last = p;
+			Frames(1);
+		}
+		Input.axes["Mouse X"] = ax;
+		Input.axes["Mouse Y"] = ay;
+		Input.mouse[0] = false;
+		Input.mouseUp[0] = true;
+		SetTouch(last, Vector2.zero, TouchPhase.Ended);
+		Frames(1);
+		Input.touches = new Touch[0];
+		Frames(1);
+	}
+
+	static void SetTouch(Vector2 position, Vector2 delta, TouchPhase phase)
+	{
+		if (touch) Input.touches = new[] { new Touch { position = position, deltaPosition = delta, phase = phase } };
+	}
+}
