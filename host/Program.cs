@@ -35,7 +35,7 @@ static class Program
 		PlayerPrefs.path = Path.GetFullPath(prefs);
 		touch = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 
-		// The main scene.
+		// The main scene: the objects the scripts find by name.
 		GameObject scripts = new GameObject("_Scripts");
 		GameObject appStart = new GameObject("Script_AppStart");
 		appStart.transform.parent = scripts.transform;
@@ -44,6 +44,8 @@ static class Program
 		selection.lmAllie = LayerMask.GetMask("Allie");
 		selection.lmSubMenu = LayerMask.GetMask("PopUpMenu");
 		selection.lmLevel = LayerMask.GetMask("Level");
+		new GameObject("Faction_A_Main_A_Tree_A");
+		new GameObject("FX_Sakura_A");
 		if (ouya) new GameObject("OuyaGameObject");
 
 		EngineLoop.Frame();
@@ -87,6 +89,11 @@ static class Program
 			case "screen":
 				Console.WriteLine("screen " + Screen.width + "x" + Screen.height);
 				foreach (GUI.Control c in GUI.drawn) Console.WriteLine("  " + c);
+				break;
+			case "where":
+				GameObject go = GameObject.Find(rest);
+				if (!go) Console.WriteLine("no active object is called " + rest);
+				else Console.WriteLine(rest + " is at " + go.transform.position + (Point(rest, out x, out y) ? "" : ""));
 				break;
 			case "quit": return false;
 			default: Console.WriteLine("unknown command: " + w[0]); break;

@@ -101,6 +101,7 @@ namespace UnityEngine
 		{
 			c.gameObject = this;
 			components.Add(c);
+			Physics.bodies = null;
 			if (!isAsset) EngineLoop.Register(c);
 		}
 
@@ -229,9 +230,14 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform _parent;
-		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
+		Vector3 _localPosition, _localScale = Vector3.one;
+		Quaternion _localRotation = Quaternion.identity;
+		// Each change takes a new stamp, so colliders know when to be placed again.
+		internal static int stamp;
+		internal int changed;
+		public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; changed = ++stamp; } }
+		public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; changed = ++stamp; } }
+		public Vector3 localScale { get { return _localScale; } set { _localScale = value; changed = ++stamp; } }
 
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public int childCount { get { return children.Count; } }
@@ -257,6 +263,7 @@ namespace UnityEngine
 		{
 			if (_parent != null) _parent.children.Remove(this);
 			_parent = value;
+			changed = ++stamp;
 			if (value != null) value.children.Add(this);
 		}
 
@@ -335,7 +342,6 @@ namespace UnityEngine
 			Time.Advance();
 			objects.RemoveAll(o => o.destroyed);
 			behaviours.RemoveAll(b => b.destroyed);
-			colliders.RemoveAll(c => c.destroyed);
 			tickers.RemoveAll(c => c.destroyed);
 			MonoBehaviour[] list = behaviours.ToArray();
 			foreach (MonoBehaviour b in list)

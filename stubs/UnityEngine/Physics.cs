@@ -41,12 +41,16 @@ namespace UnityEngine
 		internal Vector3 min, max;
 		internal Rigidbody body;
 		internal bool live;
+		internal int placedAt = -1;
+		internal List<long> cells = new List<long>();
 		static int nextId;
 		internal int id = ++nextId;
 		internal override Component CloneComponent()
 		{
 			Collider c = (Collider)base.CloneComponent();
 			c.id = ++nextId;
+			c.placedAt = -1;
+			c.cells = new List<long>();
 			return c;
 		}
 
@@ -92,15 +96,18 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
-		public Vector3 size = Vector3.one;
+		Vector3 _center, _size = Vector3.one;
+		public Vector3 center { get { return _center; } set { _center = value; placedAt = -1; } }
+		public Vector3 size { get { return _size; } set { _size = value; placedAt = -1; } }
 		internal override void Place() { Box(center, size / 2); }
 	}
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
-		public float radius = 0.5f;
+		Vector3 _center;
+		float _radius = 0.5f;
+		public Vector3 center { get { return _center; } set { _center = value; placedAt = -1; } }
+		public float radius { get { return _radius; } set { _radius = value; placedAt = -1; } }
 		internal Vector3 worldCenter;
 		internal float worldRadius;
 		internal override void Place()
@@ -144,17 +151,61 @@ namespace UnityEngine
 	{
 		static HashSet<long> pairs = new HashSet<long>();
 		static Dictionary<long, Collider[]> pairColliders = new Dictionary<long, Collider[]>();
+		// Colliders by grid cell, kept between frames: a collider moves only when its transform,
+		// an ancestor's or its shape changed. bodies is reset when a component is added.
+		static readonly Dictionary<long, List<Collider>> grid = new Dictionary<long, List<Collider>>();
+		internal static List<Collider> bodies;
+		const float cellSize = 4;
 
 		static void Refresh()
 		{
+			bool findBodies = bodies == null;
+			if (findBodies) bodies = new List<Collider>();
 			foreach (Collider c in EngineLoop.colliders)
 			{
 				c.live = !c.destroyed && c.enabled && c.gameObject.activeInHierarchy;
-				if (!c.live) continue;
-				c.Place();
-				c.body = null;
-				for (Transform t = c.transform; t != null && c.body == null; t = t.parent) c.body = t.GetComponent<Rigidbody>();
+				if (!c.live) { Unplace(c); continue; }
+				if (Stale(c))
+				{
+					Unplace(c);
+					c.Place();
+					c.placedAt = Transform.stamp;
+					int x0 = (int)Math.Floor(c.min.x / cellSize), x1 = (int)Math.Floor(c.max.x / cellSize);
+					int z0 = (int)Math.Floor(c.min.z / cellSize), z1 = (int)Math.Floor(c.max.z / cellSize);
+					for (int x = x0; x <= x1; x++)
+						for (int z = z0; z <= z1; z++)
+						{
+							long cell = ((long)x << 32) ^ (uint)z;
+							List<Collider> l;
+							if (!grid.TryGetValue(cell, out l)) grid[cell] = l = new List<Collider>();
+							l.Add(c);
+							c.cells.Add(cell);
+						}
+				}
+				if (findBodies)
+				{
+					c.body = null;
+					for (Transform t = c.transform; t != null && c.body == null; t = t.parent) c.body = t.GetComponent<Rigidbody>();
+					if (c.body != null) bodies.Add(c);
+				}
 			}
+			EngineLoop.colliders.RemoveAll(c => c.destroyed);
+			bodies.RemoveAll(c => c.destroyed);
+		}
+
+		static bool Stale(Collider c)
+		{
+			if (c.placedAt < 0) return true;
+			for (Transform t = c.transform; t != null; t = t.parent)
+				if (t.changed > c.placedAt) return true;
+			return false;
+		}
+
+		static void Unplace(Collider c)
+		{
+			foreach (long cell in c.cells) grid[cell].Remove(c);
+			c.cells.Clear();
+			c.placedAt = -1;
 		}
 
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
@@ -183,21 +234,12 @@ namespace UnityEngine
 		internal static void Triggers()
 		{
 			Refresh();
-			List<Collider> live = EngineLoop.colliders.FindAll(c => c.live);
-			Dictionary<long, List<Collider>> grid = new Dictionary<long, List<Collider>>();
-			foreach (Collider c in live)
-				foreach (long cell in Cells(c))
-				{
-					List<Collider> l;
-					if (!grid.TryGetValue(cell, out l)) grid[cell] = l = new List<Collider>();
-					l.Add(c);
-				}
 			HashSet<long> now = new HashSet<long>();
 			List<Collider[]> enter = new List<Collider[]>(), stay = new List<Collider[]>();
-			foreach (Collider a in live)
+			foreach (Collider a in bodies)
 			{
-				if (a.body == null) continue;
-				foreach (long cell in Cells(a))
+				if (!a.live) continue;
+				foreach (long cell in a.cells)
 					foreach (Collider b in grid[cell])
 					{
 						if (a == b || a.body == b.body || (!a.isTrigger && !b.isTrigger) || a.gameObject == b.gameObject) continue;
@@ -240,15 +282,6 @@ namespace UnityEngine
 			return x < y ? (x << 32) | (uint)y : (y << 32) | (uint)x;
 		}
 
-		const float cellSize = 4;
-		static IEnumerable<long> Cells(Collider c)
-		{
-			int x0 = (int)Math.Floor(c.min.x / cellSize), x1 = (int)Math.Floor(c.max.x / cellSize);
-			int z0 = (int)Math.Floor(c.min.z / cellSize), z1 = (int)Math.Floor(c.max.z / cellSize);
-			for (int x = x0; x <= x1; x++)
-				for (int z = z0; z <= z1; z++)
-					yield return ((long)x << 32) ^ (uint)z;
-		}
 	}
 
 	public class Camera : Behaviour
