@@ -70,11 +70,20 @@ static class Program
 		{
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "tap":
-				if (Point(rest, out x, out y)) { Press(x, y, x, y, 0); }
+				if (Point(rest, out x, out y)) Press(0, new[] { x, y, x, y }, 0);
 				break;
 			case "drag":
+				int button = w[1] == "right" ? 1 : w[1] == "middle" ? 2 : 0;
 				float x2 = float.Parse(w[w.Length - 2]), y2 = float.Parse(w[w.Length - 1]);
-				if (Point(string.Join(" ", w, 1, w.Length - 3), out x, out y)) Press(x, y, x2, y2, 10);
+				if (Point(string.Join(" ", w, button == 0 ? 1 : 2, w.Length - (button == 0 ? 3 : 4)), out x, out y)) Press(button, new[] { x, y, x2, y2 }, 10);
+				break;
+			case "drag2":
+				float[] a = Array.ConvertAll(w, v => float.TryParse(v, out x) ? x : 0);
+				Press(touch ? 0 : 1, new[] { a[1] - 50, a[2], a[3] - 50, a[4], a[1] + 50, a[2], a[3] + 50, a[4] }, 10);
+				break;
+			case "pinch":
+				float[] b = Array.ConvertAll(w, v => float.TryParse(v, out x) ? x : 0);
+				Press(0, new[] { b[1] - b[3] / 2, b[2], b[1] - b[4] / 2, b[2], b[1] + b[3] / 2, b[2], b[1] + b[4] / 2, b[2] }, 10);
 				break;
 			case "key":
 				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);
@@ -134,40 +143,46 @@ static class Program
 		return false;
 	}
 
-	// Presses at one point, moves in steps to the other, releases, then lets one more frame run.
-	// On a phone the finger is also mouse button 0.
-	static void Press(float x1, float y1, float x2, float y2, int steps)
+	// Presses with one finger or more (start x, y, end x, y for each; GUI coordinates), moves in
+	// steps, releases, then lets one more frame run. The first finger is also the mouse, with the
+	// given button (on a phone a finger is mouse button 0).
+	static void Press(int button, float[] f, int steps)
 	{
-		Vector2 last = new Vector2(x1, Screen.height - y1);
-		Input.mousePosition = last;
-		Input.mouse[0] = Input.mouseDown[0] = true;
-		SetTouch(last, Vector2.zero, TouchPhase.Began);
+		int n = f.Length / 4;
+		Vector2[] last = new Vector2[n];
+		for (int i = 0; i < n; i++) last[i] = new Vector2(f[i * 4], Screen.height - f[i * 4 + 1]);
+		Input.mousePosition = last[0];
+		Input.mouse[button] = Input.mouseDown[button] = true;
+		SetTouches(button, last, last, TouchPhase.Began);
 		Frames(1);
 		float ax, ay;
 		Input.axes.TryGetValue("Mouse X", out ax);
 		Input.axes.TryGetValue("Mouse Y", out ay);
-		for (int i = 1; i <= steps; i++)
+		for (int s = 1; s <= steps; s++)
 		{
-			Vector2 p = new Vector2(x1 + (x2 - x1) * i / steps, Screen.height - (y1 + (y2 - y1) * i / steps));
-			Input.mousePosition = p;
-			Input.axes["Mouse X"] = ax + (p.x - last.x) * 0.1f;
-			Input.axes["Mouse Y"] = ay + (p.y - last.y) * 0.1f;
-			SetTouch(p, p - last, TouchPhase.Moved);
+			Vector2[] p = new Vector2[n];
+			for (int i = 0; i < n; i++) p[i] = new Vector2(f[i * 4] + (f[i * 4 + 2] - f[i * 4]) * s / steps, Screen.height - (f[i * 4 + 1] + (f[i * 4 + 3] - f[i * 4 + 1]) * s / steps));
+			Input.mousePosition = p[0];
+			Input.axes["Mouse X"] = ax + (p[0].x - last[0].x) * 0.1f;
+			Input.axes["Mouse Y"] = ay + (p[0].y - last[0].y) * 0.1f;
+			SetTouches(button, p, last, TouchPhase.Moved);
 			last = p;
 			Frames(1);
 		}
 		Input.axes["Mouse X"] = ax;
 		Input.axes["Mouse Y"] = ay;
-		Input.mouse[0] = false;
-		Input.mouseUp[0] = true;
-		SetTouch(last, Vector2.zero, TouchPhase.Ended);
+		Input.mouse[button] = false;
+		Input.mouseUp[button] = true;
+		SetTouches(button, last, last, TouchPhase.Ended);
 		Frames(1);
 		Input.touches = new Touch[0];
 		Frames(1);
 	}
 
-	static void SetTouch(Vector2 position, Vector2 delta, TouchPhase phase)
+	static void SetTouches(int button, Vector2[] now, Vector2[] before, TouchPhase phase)
 	{
-		if (touch) Input.touches = new[] { new Touch { position = position, deltaPosition = delta, phase = phase } };
+		if (!touch || button != 0) return;
+		Input.touches = new Touch[now.Length];
+		for (int i = 0; i < now.Length; i++) Input.touches[i] = new Touch { fingerId = i, position = now[i], deltaPosition = now[i] - before[i], phase = phase };
 	}
 }

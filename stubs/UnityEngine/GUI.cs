@@ -38,7 +38,7 @@ namespace UnityEngine
 			public string kind, label;
 			public Rect rect;
 			public bool faded;
-			public override string ToString() { return kind + " [" + rect + "] " + label + (faded ? " (faded)" : ""); }
+			public override string ToString() { return kind + " [" + rect + "] " + label.Replace("\n", "\\n") + (faded ? " (faded)" : ""); }
 		}
 
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
@@ -48,6 +48,9 @@ namespace UnityEngine
 		static Rect clip;
 		static bool clicked;
 		static Vector2 clickAt, downAt;
+
+		// Like Unity, each OnGUI call starts with the default colours.
+		internal static void BeginCall() { color = backgroundColor = contentColor = Color.white; }
 
 		internal static void BeginFrame()
 		{

@@ -353,7 +353,7 @@ namespace UnityEngine
 			Physics.Triggers();
 			GUI.BeginFrame();
 			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (b.started && Live(b)) Call(b, "OnGUI", null);
+				if (b.started && Live(b)) { GUI.BeginCall(); Call(b, "OnGUI", null); }
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.started && Live(b)) Call(b, "OnRenderObject", null);
 			Input.EndFrame();
