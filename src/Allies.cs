@@ -67,7 +67,6 @@ public class Allies : MonoBehaviour {
 	public static void NewFromSave(SD_IA _ia){
 		SD_IA ia = Add (_ia.type, _ia.goPosition, _ia.level);
 		ValidNew (ia);
-		all.Add (ia);
 	}
 	
 	/// <summary>

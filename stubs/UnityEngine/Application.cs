@@ -83,7 +83,7 @@ namespace UnityEngine
 				string v = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
 				sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(v)).Append('\n');
 			}
-			File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+			File.WriteAllText(path, sb.ToString(), new UTF8Encoding(false));
 		}
 
 		static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r").Replace("\t", "\\t"); }
