@@ -102,7 +102,13 @@ static class Program
 			case "where":
 				GameObject go = GameObject.Find(rest);
 				if (!go) Console.WriteLine("no active object is called " + rest);
-				else Console.WriteLine(rest + " is at " + go.transform.position + (Point(rest, out x, out y) ? "" : ""));
+				else
+				{
+					Point(rest, out x, out y);
+					string scripts = "";
+					foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>()) scripts += " " + m.GetType().Name + (m.enabled ? ":on" : ":off");
+					Console.WriteLine(rest + " is at " + go.transform.position + scripts);
+				}
 				break;
 			case "quit": return false;
 			default: Console.WriteLine("unknown command: " + w[0]); break;

@@ -56,4 +56,17 @@ public class FreePlayTests
 		Assert.Matches(@"Creatures killed\n.*\] " + killed + "\n", s[7]);
 		Assert.Matches(@"Time played\n.*\] 0:0\d:\d\d\n", s[7]);
 	}
+
+	[Fact]
+	public void NewMapIsLitRoundTheHQAndTakesExtractorsOnlyOnCashSpots()
+	{
+		string script = Start + "drag GUI_Set_A_Energy_Default 544 490\nscreen\nwhere 21-21_Ground_CashSpot\n"
+			+ "drag GUI_Set_A_Extractor_Default 672 400\nscreen\ndrag GUI_Set_A_Extractor_Default 602 420\nscreen\n"
+			+ "drag GUI_Set_A_Light_Default 960 461\nscreen\ndrag GUI_Set_A_Light_Default 736 461\nscreen\n";
+		string output = Host.Run(script, Unlocked());
+		string[][] hud = Enumerable.Range(0, 5).Select(i => Hud(Host.Screen(output, i))).ToArray();
+		Assert.Contains("21-21_Ground_CashSpot is at 602 320", output);
+		Assert.Equal(new[] { "1", "1", "2", "2", "2" }, hud.Select(h => h[1]));
+		Assert.Equal(new[] { "0/5", "0/5", "1/5", "1/5", "2/5" }, hud.Select(h => h[2]));
+	}
 }
