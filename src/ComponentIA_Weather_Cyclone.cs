@@ -85,6 +85,7 @@ public class ComponentIA_Weather_Cyclone : MonoBehaviour
 		goCyclone.SetActive(false);
 		weather.audioSource.enabled = false;
 		if(Game.datas != null) Game.datas.isCyclone = false;
+		WeatherEventCyclone.isActive = false;
 		toDoEnd = false;
 		enabled = false;
 	}

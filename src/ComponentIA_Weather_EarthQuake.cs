@@ -72,6 +72,7 @@ public class ComponentIA_Weather_EarthQuake : MonoBehaviour
 	}
 	public void InstantOff(){
 		if(Game.datas != null) Game.datas.isEarthQuake = false;
+		WeatherEventEarthQuake.isActive = false;
 		weather.collider.enabled = false;
 		enabled = false;
 	}

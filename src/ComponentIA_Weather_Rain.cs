@@ -77,6 +77,7 @@ public class ComponentIA_Weather_Rain : MonoBehaviour {
 		weather.audioSource.enabled = false;
 		sfxThunder.enabled = false;
 		if(Game.datas != null) Game.datas.isRain = false;
+		WeatherEventRain.isActive = false;
 		toDoEnd = false;
 		enabled = false;
 	}

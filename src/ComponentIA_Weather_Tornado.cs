@@ -143,6 +143,7 @@ public class ComponentIA_Weather_Tornado : MonoBehaviour
 		weather.audioSource.enabled = false;
 		
 		if(Game.datas != null)Game.datas.isTornado=false;
+		WeatherEventTornado.isActive = false;
 		
 		toDoEnd = false;
 		enabled = false;

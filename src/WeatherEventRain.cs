@@ -35,6 +35,8 @@ public class WeatherEventRain : MonoBehaviour
 	
 	public static void Do()
 	{
+		isActive = true;
+		
 		Game.datas.stopTimeRain = WeatherEvent.RandomizeEndClock(3f, 10f);
 		Game.datas.isRain = true;
 		component.State(true);

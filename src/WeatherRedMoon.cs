@@ -15,6 +15,7 @@ public class WeatherRedMoon : MonoBehaviour
 	{
 		if(WeatherCore.RandomizeState(Game.datas.rateRedMoon))
 		{
+			Game.datas.isRedMoon = true;
 		}
 		
 		testDone = true;
