@@ -69,4 +69,21 @@ public class FreePlayTests
 		Assert.Equal(new[] { "1", "1", "2", "2", "2" }, hud.Select(h => h[1]));
 		Assert.Equal(new[] { "0/5", "0/5", "1/5", "1/5", "2/5" }, hud.Select(h => h[2]));
 	}
+
+	[Fact]
+	public void StartHasNothingMissingEveryMapLoadsAndWeatherStartsInPlay()
+	{
+		string[] missions = { "1 - Camera basics", "2 - First defence", "3 - Upgrades", "4 - Hold the outpost" };
+		string[] tiles = { "20-20_Ground", "14-20_Ground_CashSpot", "22-21_Ground_CashSpot", "23-20_Ground_CashSpot" };
+		string script = "tap GUI_LanguageFlag_A_EN_ON\nscreen\n" + string.Concat(missions.Select((m, i) =>
+			"tap Missions\ntap " + m + "\ntap Start\nframes 300\nwhere " + tiles[i] + "\ntap ||\ntap Main menu\ntap Yes\n"))
+			+ "tap Free play\nframes 300\ntap x1\ntap x2\ntap x3\nframes 2500\n";
+		string output = Host.Run(script.Replace("where 20-20_Ground", "where 0 - HQ"), Unlocked());
+		Assert.DoesNotContain("WARNING", output.Substring(0, output.IndexOf("> tap Missions")));
+		Assert.Contains("] Missions\n", Host.Screen(output));
+		Assert.Contains("0 - HQ is at (0.5, 0.0, 0.5)", output);
+		foreach (string tile in tiles.Skip(1)) Assert.Matches(tile + @" is at \(", output);
+		Assert.Contains("Flurry event: Mission_Outpost\n", output);
+		Assert.Matches(@"Weather >> \w+ >> end @", output);
+	}
 }
