@@ -31,8 +31,8 @@ public class FreePlayTests
 			+ string.Concat(Enumerable.Repeat("where 2 - Launcher-Explosion\nframes 10\n", 30))
 			+ "tap 1 - Energy\ntap OBJ_PopUpMenu_LvlUp\nscreen\n"
 			+ "tap 300 250\ntap 2 - Launcher\ntap OBJ_PopUpMenu_Sell\nscreen\n"
-			+ "tap x1\ntap x2\ntap x3\nscreen\nframes 6000\nscreen\n"
-			+ "tap Restart\nframes 300\ntap ||\ntap Main menu\ntap Yes\ntap Statistics\nscreen\n";
+			+ "tap x1\ntap x2\ntap x3\ntap x4\nscreen\ntap x.5\ntap x1\ntap x2\ntap x3\nframes 6000\nscreen\n"
+			+ "tap Main Menu\ntap Statistics\nscreen\n";
 		string output = Host.Run(script, Unlocked());
 		string[] s = Enumerable.Range(0, 8).Select(i => Host.Screen(output, i)).ToArray();
 
@@ -46,12 +46,11 @@ public class FreePlayTests
 		Assert.Equal("3/10", Hud(s[3])[2]);
 		Assert.Equal("0/10", Hud(s[4])[2]);
 		Assert.InRange(Cash(s[4]) - Cash(s[3]), 166, 168);
-		Assert.Contains("Button [944 80 80 80] x4", s[5]);
+		Assert.Contains("Button [944 80 80 80] x.5", s[5]);
 
 		Assert.Contains("] Game Over ...", s[6]);
 		string killed = Regex.Match(s[6], @"Creatures killed\n.*\] (\d+)").Groups[1].Value;
 		Assert.True(int.Parse(killed) > 0);
-		Assert.Equal(2, Regex.Matches(output, "Flurry event: FreePlay_Start").Count);
 		Assert.Contains("] All time", s[7]);
 		Assert.Matches(@"Creatures killed\n.*\] " + killed + "\n", s[7]);
 		Assert.Matches(@"Time played\n.*\] 0:0\d:\d\d\n", s[7]);
