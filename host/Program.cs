@@ -104,7 +104,7 @@ static class Program
 				if (!go) Console.WriteLine("no active object is called " + rest);
 				else
 				{
-					Point(rest, out x, out y);
+					Console.WriteLine(Shown(go, out x, out y) ? rest + " is at " + x.ToString("0") + " " + y.ToString("0") : rest + " is off the screen");
 					string scripts = "";
 					foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>()) scripts += " " + m.GetType().Name + (m.enabled ? ":on" : ":off");
 					Console.WriteLine(rest + " is at " + go.transform.position + scripts);
@@ -135,18 +135,25 @@ static class Program
 				y = r.y + r.height / 2;
 				return true;
 			}
-		GameObject go = GameObject.Find(what), cam = GameObject.Find("CameraMain");
-		if (go && cam)
+		GameObject go = GameObject.Find(what);
+		x = y = 0;
+		if (go && Shown(go, out x, out y))
 		{
-			Vector3 s = cam.GetComponent<Camera>().WorldToScreenPoint(go.transform.position);
-			x = s.x;
-			y = Screen.height - s.y;
 			Console.WriteLine(what + " is at " + x.ToString("0") + " " + y.ToString("0"));
 			return true;
 		}
 		Console.WriteLine("nothing drawn or shown is called " + what);
-		x = y = 0;
 		return false;
+	}
+
+	// Where an object shows through the main camera, if it is in front of it and on the screen.
+	static bool Shown(GameObject go, out float x, out float y)
+	{
+		GameObject cam = GameObject.Find("CameraMain");
+		Vector3 s = cam ? cam.GetComponent<Camera>().WorldToScreenPoint(go.transform.position) : Vector3.zero;
+		x = s.x;
+		y = Screen.height - s.y;
+		return s.z > 0 && x >= 0 && x < Screen.width && y >= 0 && y < Screen.height;
 	}
 
 	// Presses with one finger or more (start x, y, end x, y for each; GUI coordinates), moves in

@@ -66,7 +66,9 @@ public class FreePlayTests
 		string[][] hud = Enumerable.Range(0, 5).Select(i => Hud(Host.Screen(output, i))).ToArray();
 		Assert.Contains("21-21_Ground_CashSpot is at 602 320", output);
 		Assert.Equal(new[] { "1", "1", "2", "2", "2" }, hud.Select(h => h[1]));
-		Assert.Equal(new[] { "0/5", "0/5", "1/5", "1/5", "2/5" }, hud.Select(h => h[2]));
+		Assert.Equal(new[] { "0/5", "0/5", "1/5", "1/5", "1/5" }, hud.Select(h => h[2]));
+		Assert.InRange(Cash(Host.Screen(output, 3)) - Cash(Host.Screen(output, 2)), 0, 3);
+		Assert.InRange(Cash(Host.Screen(output, 3)) - Cash(Host.Screen(output, 4)), 37, 40);
 	}
 
 	[Fact]
