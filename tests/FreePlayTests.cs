@@ -75,7 +75,7 @@ public class FreePlayTests
 	public void StartHasNothingMissingEveryMapLoadsAndWeatherStartsInPlay()
 	{
 		string[] missions = { "1 - Camera basics", "2 - First defence", "3 - Upgrades", "4 - Hold the outpost" };
-		string[] tiles = { "20-20_Ground", "14-20_Ground_CashSpot", "22-21_Ground_CashSpot", "23-20_Ground_CashSpot" };
+		string[] tiles = { "20-20_Ground", "14-20_Ground_CashSpot", "15-21_Ground_CashSpot", "23-20_Ground_CashSpot" };
 		string script = "tap GUI_LanguageFlag_A_EN_ON\nscreen\n" + string.Concat(missions.Select((m, i) =>
 			"tap Missions\ntap " + m + "\ntap Start\nframes 300\nwhere " + tiles[i] + "\ntap ||\ntap Main menu\ntap Yes\n"))
 			+ "tap Free play\nframes 300\ntap x1\ntap x2\ntap x3\nframes 2500\n";

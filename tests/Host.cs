@@ -23,6 +23,7 @@ static class Host
 			string output = p.StandardOutput.ReadToEnd();
 			Assert.True(p.WaitForExit(600000), "the host did not end");
 			Assert.DoesNotContain("ERROR:", output);
+			Assert.DoesNotContain("nothing drawn or shown is called", output);
 			return output;
 		}
 	}

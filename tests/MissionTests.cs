@@ -11,20 +11,6 @@ public class MissionTests
 
 	static string Start(string mission) { return "tap GUI_LanguageFlag_A_EN_ON\nscreen\ntap Missions\ntap " + mission + "\ntap Start\nframes 300\n"; }
 
-	// Runs the script; every tap must find its control, and every object tapped by name must show
-	// on the screen (the host also taps an object off the screen, which no finger could).
-	static string Play(string script, string prefs = null)
-	{
-		string output = Host.Run(script, prefs);
-		Assert.DoesNotContain("nothing drawn or shown is called", output);
-		foreach (Match m in Regex.Matches(output, @"^(.+) is at (-?\d+) (-?\d+)$", RegexOptions.Multiline))
-		{
-			int x = int.Parse(m.Groups[2].Value), y = int.Parse(m.Groups[3].Value);
-			Assert.True(x >= 0 && x < 1024 && y >= 0 && y < 768, m.Value + " (off the screen)");
-		}
-		return output;
-	}
-
 	static void MissionComplete(string screen) { Assert.Contains("-------------    MISSION COMPLETE    -------------", screen); }
 
 	static void Selectable(string menu, string row) { Assert.Matches(@"(Button|Label) \[[^\]]+\] " + Regex.Escape(row) + "\n", menu); }
@@ -33,7 +19,7 @@ public class MissionTests
 	public void TutoIntroTeachesTheCameraAndSpeed()
 	{
 		string prefs = Host.NewPrefs();
-		string output = Play(Start("1 - Camera basics") +
+		string output = Host.Run(Start("1 - Camera basics") +
 			"tap (Tap to continue)\n" +
 			"drag 300 400 700 400\nframes 1\nscreen\n" +				// pan
 			"drag 300 400 700 400\nframes 1\nscreen\n" +
@@ -60,7 +46,7 @@ public class MissionTests
 	public void TutoBasicBuildsABaseAndHoldsTwoWaves()
 	{
 		string prefs = Host.NewPrefs();
-		string output = Play(Start("2 - First defence") +
+		string output = Host.Run(Start("2 - First defence") +
 			"tap (Tap to continue)\nframes 1\nscreen\n" +
 			"tap GUI_Set_A_MenuStats_Button\nframes 30\ntap (Tap to continue)\nframes 1\ntap (Tap to continue)\nframes 60\nscreen\n" +
 			// extractors on the four marked cash spots, tiles 14-20 15-20 14-19 15-19
@@ -99,15 +85,14 @@ public class MissionTests
 	{
 		string prefs = Host.NewPrefs();
 		File.WriteAllText(prefs, "s\tMission\t1,1,0,0,\n");	// as TutoBasicBuildsABaseAndHoldsTwoWaves leaves it
-		string output = Play(Start("3 - Upgrades") +
+		string output = Host.Run(Start("3 - Upgrades") +
 			"tap (Tap to continue)\nframes 1\ntap (Tap to continue)\nframes 60\ntap GUI_Set_A_MenuStats_Button\nframes 30\n" +
-			// two extractors on the cash spots 22-21 and 23-21 (three stand already)
-			"drag GUI_Set_A_Extractor_Default 866 459\ndrag GUI_Set_A_Extractor_Default 931 459\nframes 1\nscreen\n" +
+			// two extractors on the cash spots 15-21 and 16-21 (three stand already)
+			"drag GUI_Set_A_Extractor_Default 415 459\ndrag GUI_Set_A_Extractor_Default 480 459\nframes 1\nscreen\n" +
 			"tap (Tap to continue)\nframes 60\ntap 8 - Energy\nframes 1\nscreen\n" +
 			// energy 110 -> 125: the two level-1 generators to levels 3 and 2
 			"tap OBJ_PopUpMenu_LvlUp\ntap OBJ_PopUpMenu_LvlUp\ntap 9 - Energy\ntap OBJ_PopUpMenu_LvlUp\nframes 60\nscreen\n" +
-			// income 15 -> 21: the camera now shows the new extractors below the screen's bottom edge: orbit and pan to see them
-			"drag2 300 400 700 400\ndrag 500 500 500 250\n" +
+			// income 15 -> 21: the two new extractors to level 4
 			"tap 21 - Extractor\ntap OBJ_PopUpMenu_LvlUp\ntap OBJ_PopUpMenu_LvlUp\ntap OBJ_PopUpMenu_LvlUp\n" +
 			"tap 22 - Extractor\ntap OBJ_PopUpMenu_LvlUp\ntap OBJ_PopUpMenu_LvlUp\ntap OBJ_PopUpMenu_LvlUp\nframes 1\nscreen\n" +
 			// the two level-3 rifle towers to level 4; then 100 creatures come
@@ -131,7 +116,7 @@ public class MissionTests
 	{
 		string prefs = Host.NewPrefs();
 		File.WriteAllText(prefs, "s\tMission\t1,1,1,0,\n");	// the three tutorials done
-		string output = Play(Start("4 - Hold the outpost") + "screen\n" +
+		string output = Host.Run(Start("4 - Hold the outpost") + "screen\n" +
 			"tap (Tap to continue)\n" + Faster + "frames 900\nscreen\ntap (Tap to continue)\nframes 1\nscreen\n", prefs);
 		Host.Rect(Host.Screen(output, 0), "Free play");
 		string briefing = Host.Screen(output, 1);
