@@ -241,7 +241,6 @@ namespace UnityEngine
 		public Vector3 localScale { get { return _localScale; } set { _localScale = value; changed = ++stamp; } }
 
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-		public int childCount { get { return children.Count; } }
 
 		public Transform parent
 		{
@@ -293,7 +292,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Matrix4x4 localToWorldMatrix
 		{

@@ -30,7 +30,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool useGravity = true;
-		public bool isKinematic;
 		public float mass = 1, drag, angularDrag = 0.05f;
 	}
 
@@ -144,7 +143,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public float distance { get; internal set; }
-		public Vector3 point { get; internal set; }
 	}
 
 	public static class Physics
@@ -216,7 +214,7 @@ namespace UnityEngine
 			{
 				float d;
 				if (c.live && (layerMask & (1 << c.gameObject.layer)) != 0 && c.Hit(ray, out d) && d <= distance)
-					hits.Add(new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) });
+					hits.Add(new RaycastHit { collider = c, distance = d });
 			}
 			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hits.ToArray();
@@ -289,7 +287,6 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public Color backgroundColor;
