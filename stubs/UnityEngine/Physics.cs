@@ -162,6 +162,12 @@ namespace UnityEngine
 			foreach (Collider c in EngineLoop.colliders)
 			{
 				c.live = !c.destroyed && c.enabled && c.gameObject.activeInHierarchy;
+				if (findBodies)
+				{
+					c.body = null;
+					for (Transform t = c.transform; t != null && c.body == null; t = t.parent) c.body = t.GetComponent<Rigidbody>();
+					if (c.body != null) bodies.Add(c);
+				}
 				if (!c.live) { Unplace(c); continue; }
 				if (Stale(c))
 				{
@@ -179,12 +185,6 @@ namespace UnityEngine
 							l.Add(c);
 							c.cells.Add(cell);
 						}
-				}
-				if (findBodies)
-				{
-					c.body = null;
-					for (Transform t = c.transform; t != null && c.body == null; t = t.parent) c.body = t.GetComponent<Rigidbody>();
-					if (c.body != null) bodies.Add(c);
 				}
 			}
 			EngineLoop.colliders.RemoveAll(c => c.destroyed);
