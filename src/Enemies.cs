@@ -34,8 +34,7 @@ public class Enemies : MonoBehaviour {
 	
 	#region Other
 	public static void NewFromSave(SD_IA ia){
-		all.Add (Add(ia.type, ia.goPosition, ia.goEulerRotation));
-		all[all.Count-1].SetActive();
+		Add(ia.type, ia.goPosition, ia.goEulerRotation).SetActive();
 	}
 	
 	/// <summary>

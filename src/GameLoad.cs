@@ -163,7 +163,7 @@ public class GameLoad : MonoBehaviour
 					break;
 				}
 			
-			_datas.mission = Missions.Instantiate(_indexMission);
+			_datas.mission = Missions.all[_indexMission];
 			_datas.mission.currentStep = byte.Parse(datas[1]);
 		}
 		

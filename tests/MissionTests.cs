@@ -9,9 +9,9 @@ public class MissionTests
 {
 	const string Faster = "tap x1\ntap x2\ntap x3\n";	// the speed button: x1 -> x4
 
-	static string Start(string mission) { return "tap GUI_LanguageFlag_A_EN_ON\nscreen\ntap Missions\ntap " + mission + "\ntap Start\nframes 300\n"; }
+	public static string Start(string mission) { return "tap GUI_LanguageFlag_A_EN_ON\nscreen\ntap Missions\ntap " + mission + "\ntap Start\nframes 300\n"; }
 
-	static void MissionComplete(string screen) { Assert.Contains("-------------    MISSION COMPLETE    -------------", screen); }
+	public static void MissionComplete(string screen) { Assert.Contains("-------------    MISSION COMPLETE    -------------", screen); }
 
 	static void Selectable(string menu, string row) { Assert.Matches(@"(Button|Label) \[[^\]]+\] " + Regex.Escape(row) + "\n", menu); }
 

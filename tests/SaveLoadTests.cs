@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -23,14 +25,19 @@ public class SaveLoadTests
 		Assert.Contains("] Missions\n", Host.Screen(output, 7));
 	}
 
+	// The creature rows of the saves in a PlayerPrefs file: index, name, type.
+	static string[] Creatures(string prefs) { return Regex.Matches(prefs, @"\\nFalse\*\d+\*\w+\*\d+\*").Select(m => m.Value).ToArray(); }
+
 	[Fact]
 	public void SavedGameIsListedAndLoadsWithItsStructuresTwice()
 	{
 		string prefs = FreePlayTests.Unlocked();
-		string first = Host.Run(FreePlayTests.Start + "drag GUI_Set_A_Energy_Default 544 490\ndrag GUI_Set_A_Launcher_Default 480 461\nscreen\ntap ||\ntap Save game\n", prefs);
+		string first = Host.Run(FreePlayTests.Start + "drag GUI_Set_A_Energy_Default 544 490\ndrag GUI_Set_A_Light_Default 480 461\n"
+			+ "tap x1\ntap x2\ntap x3\nframes 900\nscreen\ntap ||\ntap Save game\n", prefs);	// a wave has come
+		string saved = File.ReadAllText(prefs);
 		string cash = FreePlayTests.Hud(Host.Screen(first, 0))[0];
 		// The stats drawer stays open from one game to the next.
-		string load = "tap Load game\nscreen\ntap Load\nframes 300\n{0}frames 20\nscreen\nwhere 1 - Energy\nwhere 2 - Launcher\nwhere 3 - Energy\n";
+		string load = "tap Load game\nscreen\ntap Load\nframes 300\n{0}frames 20\nscreen\nwhere 1 - Energy\nwhere 2 - Light\nwhere 3 - Energy\n";
 		string output = Host.Run("tap GUI_LanguageFlag_A_EN_ON\n" + string.Format(load, "tap GUI_Set_A_MenuStats_Button\n")
 			+ "tap ||\ntap Save game\ntap Back\ntap Main menu\ntap Yes\n" + string.Format(load, ""), prefs);
 
@@ -46,7 +53,22 @@ public class SaveLoadTests
 			Assert.InRange(int.Parse(FreePlayTests.Hud(Host.Screen(output, i * 2 + 1))[0]), int.Parse(cash), int.Parse(cash) + 20);
 		}
 		Assert.Equal(2, Regex.Matches(output, @"1 - Energy is at \(0.5, 0.0, -0.5\)").Count);
-		Assert.Equal(2, Regex.Matches(output, @"2 - Launcher is at \(-0.5, 0.0, 0.5\)").Count);
+		Assert.Equal(2, Regex.Matches(output, @"2 - Light is at \(-0.5, 0.0, 0.5\)").Count);
 		Assert.Equal(2, Regex.Matches(output, "no active object is called 3 - Energy").Count);
+		// saved again at once, the loaded game lists each living creature once, each one of the saved
+		string[] creatures = Creatures(File.ReadAllText(prefs));
+		Assert.NotEmpty(creatures);
+		Assert.Equal(creatures.Distinct(), creatures);
+		Assert.Subset(Creatures(saved).ToHashSet(), creatures.ToHashSet());
+
+		// a saved Outpost loads with its goals, completes only once they hold, and is recorded as done
+		prefs = FreePlayTests.Unlocked();
+		Host.Run(MissionTests.Start("4 - Hold the outpost") + "tap (Tap to continue)\nframes 60\ntap ||\ntap Save game\n", prefs);
+		output = Host.Run("tap GUI_LanguageFlag_A_EN_ON\ntap Load game\ntap Load\nframes 300\nscreen\ntap (Tap to continue)\nframes 30\nscreen\n"
+			+ "tap x1\ntap x2\ntap x3\nframes 900\nscreen\ntap (Tap to continue)\nframes 1\n", prefs);
+		Assert.Matches(@"Cash earned : 10\d\d/1500\\n\t Waves : 0/3", Host.Screen(output, 0));
+		Assert.DoesNotContain("MISSION COMPLETE", Host.Screen(output, 1));
+		MissionTests.MissionComplete(Host.Screen(output, 2));
+		Assert.Contains("Mission\t1,1,1,1,", File.ReadAllText(prefs));
 	}
 }
