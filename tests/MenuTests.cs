@@ -73,10 +73,10 @@ public class MenuTests
 	public void EachLanguageShowsItsTextsAndTheJukeBoxPlaysTheTrackTapped()
 	{
 		string[] flags = { "FR", "CH", "RU", "SP", "AR", "EN" };
-		string script = "tap GUI_LanguageFlag_A_AR_OFF\nscreen\ntap 874 600\n" + string.Concat(flags.Select(f => "tap GUI_LanguageFlag_A_" + f + "_OFF\nscreen\n"))
+		string script = "tap GUI_LanguageFlag_A_AR_OFF\ntap 874 405\nscreen\ntap 768 720\ntap 874 600\n" + string.Concat(flags.Select(f => "tap GUI_LanguageFlag_A_" + f + "_OFF\nscreen\n"))
 			+ "tap Back\ntap Free play\nframes 300\nscreen\ntap GUI_Set_A_JukeBoxButton_A\ntap 3. Long Night\nscreen\n";
 		string output = Host.Run(script, FreePlayTests.Unlocked());
-		Assert.Matches("Button \\[724 373 300 65\\] [\uFE70-\uFEFF ]+\n", Host.Screen(output, 0));
+		Assert.Matches("Label \\[128 20 768 75\\] [\uFE70-\uFEFF ]+\n[\\s\\S]*\\] 1 - [\uFE70-\uFEFF ]+\n", Host.Screen(output, 0));	// Arabic missions menu
 		string[] grid = Enumerable.Range(1, 6).Select(i => Regex.Match(Host.Screen(output, i), @"Label \[60 183 242 50\] (.+)\n").Groups[1].Value).ToArray();
 		Assert.Equal(6, grid.Distinct().Count());
 		Assert.Equal("Show the placement grid", grid[5]);
