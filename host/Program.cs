@@ -1,6 +1,7 @@
 // The start: does Unity's part for the game's scripts. It builds the main scene's objects, runs the
 // engine loop frame by frame, applies the commands typed on stdin (one a line) and prints what the
-// screen shows. Options: --platform android|desktop, --ouya, --prefs FILE, --size WxH, --seed N.
+// screen shows. Options: --platform android|desktop, --ouya, --prefs FILE, --size WxH, --seed N,
+// --culture NAME (the device's locale; invariant by default).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,7 @@ static class Program
 				case "--ouya": ouya = true; break;
 				case "--prefs": prefs = next; i++; break;
 				case "--size": size = next; i++; break;
+				case "--culture": CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo(next); i++; break;
 				case "--seed": UnityEngine.Random.generator = new System.Random(int.Parse(next)); i++; break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}

@@ -15,9 +15,9 @@ public class Game : MonoBehaviour
 	
 	public static void Start()
 	{
-		// here for debug mult
-		PlayerPref.SavePlayerName("tmpName");
-		PlayerPref.SaveSetName("Set_A");
+		// here for debug mult: the defaults of a first launch
+		if(PlayerPref.LoadPlayerName() == "") PlayerPref.SavePlayerName("tmpName");
+		if(PlayerPref.LoadSetName() == "") PlayerPref.SaveSetName("Set_A");
 		
 		playerName = PlayerPref.LoadPlayerName();
 		setName = PlayerPref.LoadSetName();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 public class GameLoad : MonoBehaviour
 {
@@ -325,6 +326,6 @@ public class GameLoad : MonoBehaviour
 	static private Vector3 Vector3FromString(string str)
 	{
 		string[] v = Regex.Split(str, ",");
-		return new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
+		return new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
 	}
 }

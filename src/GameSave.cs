@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class GameSave : MonoBehaviour
 {
@@ -191,7 +192,7 @@ public class GameSave : MonoBehaviour
 	// -------------------------
 	static private string Vector3ToString(Vector3 vector)
 	{
-		return vector.x + "," + vector.y + "," + vector.z;
+		return vector.x.ToString(CultureInfo.InvariantCulture) + "," + vector.y.ToString(CultureInfo.InvariantCulture) + "," + vector.z.ToString(CultureInfo.InvariantCulture);
 	}
 
 	// -------------------------

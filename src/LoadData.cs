@@ -8,6 +8,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 public class LoadData : MonoBehaviour {
 	private static string resourceRoot = "GamePlay/";
@@ -22,7 +23,7 @@ public class LoadData : MonoBehaviour {
 		
 		for (int column=2; column< datasColumn.Length; column++) {
 			string[] row=Regex.Split(datasColumn[column], "\t");
-			if(row.Length >= 13){
+			if(row.Length >= 15){
 				// Life
 				SD_IA_Life life = new SD_IA_Life(){
 					valueDefault = short.Parse  (row[4]),
@@ -47,11 +48,11 @@ public class LoadData : MonoBehaviour {
 					life = life,
 					energyDefault = short.Parse  (row[ 5]),
 					lightRadius = byte.Parse  (row[ 6]),
-					moveSpeed = float.Parse  (row[ 7]),
+					moveSpeed = float.Parse  (row[ 7], CultureInfo.InvariantCulture),
 					radiusEnemyIA = byte.Parse  (row[ 9]),
 					attackPowerDefault =  byte.Parse  (row[10]),
 					attackSpeed = byte.Parse  (row[11]),
-					attackDelay = float.Parse  (row[12]),
+					attackDelay = float.Parse  (row[12], CultureInfo.InvariantCulture),
 					defense = byte.Parse  (row[13]),
 					size = byte.Parse  (row[14]),
 					seek = seek,

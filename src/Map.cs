@@ -72,10 +72,10 @@ partial class Map {
 	}
 
 	static public void Colliders () {
-		goMapLimit[0].transform.position = new Vector3(0,0,Game.datas.levelSize.x/2);
-		goMapLimit[1].transform.position = new Vector3(-Game.datas.levelSize.y/2,0,0);
-		goMapLimit[2].transform.position = new Vector3(0,0,-Game.datas.levelSize.x/2);
-		goMapLimit[3].transform.position = new Vector3(Game.datas.levelSize.y/2,0,0);
+		goMapLimit[0].transform.position = new Vector3(0,0,Game.datas.levelSize.y/2);
+		goMapLimit[1].transform.position = new Vector3(-Game.datas.levelSize.x/2,0,0);
+		goMapLimit[2].transform.position = new Vector3(0,0,-Game.datas.levelSize.y/2);
+		goMapLimit[3].transform.position = new Vector3(Game.datas.levelSize.x/2,0,0);
 		
 		goMapLimit[0].transform.localScale = new Vector3(Game.datas.levelSize.x,1,1);
 		goMapLimit[1].transform.localScale = new Vector3(Game.datas.levelSize.y,1,1);

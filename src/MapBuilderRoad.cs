@@ -49,8 +49,8 @@ public partial class MapBuilderRoad : MonoBehaviour {
 
 	static private bool TestIndex(){
 		if(x < Game.datas.levelSize.x -1 || y < Game.datas.levelSize.y -1){
-			x++;
-			y++;
+			if(x < Game.datas.levelSize.x -1) x++;
+			if(y < Game.datas.levelSize.y -1) y++;
 		}else{
 			isActive = false;
 			return false;

@@ -247,8 +247,8 @@ public class Mission_TutoAdvanced : MonoBehaviour {
 				}
 				
 				
-				// Needs exactly 10 such allies; a count above 10 never matches.
-				if(_tmpInt == _MissionManager.countTest)
+				// Needs at least 10 such allies.
+				if(_tmpInt >= _MissionManager.countTest)
 					_MissionManager.NextStep();
 				else
 					Game.datas.mission.currentStep -= 1;
@@ -287,7 +287,7 @@ public class Mission_TutoAdvanced : MonoBehaviour {
 			// The automatic camera is switched on again on every call while the step waits for the
 			// kill total.
 			CameraCore.isAuto = true;
-			if(Game.datas.mobKilled == 100)
+			if(Game.datas.mobKilled >= 100)
 				_MissionManager.End();
 		}
 	}

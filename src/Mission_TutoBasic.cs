@@ -358,9 +358,9 @@ public class Mission_TutoBasic : MonoBehaviour {
 		else if(Game.datas.mission.currentStep == 27)	//27 ---------
 		{
 			GUI_InGame.SpeedLabel(SpeedManager.Reset());
-			// The kill total must equal 51 exactly for End to be called. The speed label is reset
+			// The kill total must reach 51 for End to be called. The speed label is reset
 			// on every call while waiting.
-			if(Game.datas.mobKilled == 51)
+			if(Game.datas.mobKilled >= 51)
 				_MissionManager.End();
 		}		
 	}

@@ -102,7 +102,7 @@ public class Missions : MonoBehaviour {
 					rateEarthQuake = byte.Parse  (row[32]),
 					
 					texMap = LoadMap (row[0], setName),
-					texPreview = Resources.Load("GUI/" + setName + "/MissionPreview/GUI_" + setName + "_Mission_1") as Texture2D 
+					texPreview = Resources.Load("GUI/" + setName + "/MissionPreview/GUI_" + setName + "_Mission_" + row[0]) as Texture2D 
 				};
 				// Init runs before the mission is added to the list.
 				m.Init();

@@ -77,7 +77,7 @@ public class SD_IA_Seek
 	// ----------------------------------------------
 	public void Set()
 	{
-		collider.radius 							= radius / 2;
+		collider.radius 							= radius / 2f;
 	}
 	
 	

@@ -71,7 +71,7 @@ public class SD_IA_TowerRifle
 		{
 			if(Game.datas.duration > nextRotation)
 			{
-				nextRotation				= Game.datas.duration + Random.Range(1, 2);
+				nextRotation				= Game.datas.duration + Random.Range(1f, 2f);
 				tr.eulerAngles				= new Vector3(0F, Random.Range(tr.eulerAngles.y - 20F, tr.eulerAngles.y + 20F));
 			}
 		}

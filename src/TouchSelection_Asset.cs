@@ -91,7 +91,7 @@ public class TouchSelection_Asset : MonoBehaviour
 		}
 	}
 	bool HaveCash(){
-		if(priceLvlUp < Game.datas.cash) return true;
+		if(priceLvlUp <= Game.datas.cash) return true;
 		else return false;
 	}
 	bool HaveEnergy(){

@@ -53,7 +53,7 @@ public class _MissionType : MonoBehaviour {
 
 	public static bool TypeClock(SD_Mission mission){
 		if(mission.typeClock == true){
-			if(Game.datas.dayCount >= Game.datas.mission.dayEnd && Game.datas.clock >= Game.datas.mission.timeEnd)return true;
+			if(Game.datas.dayCount > Game.datas.mission.dayEnd || (Game.datas.dayCount == Game.datas.mission.dayEnd && Game.datas.clock >= Game.datas.mission.timeEnd))return true;
 		}
 		else return true;
 

@@ -58,7 +58,7 @@ public class MenuTests
 	public void AboutScrollsToItsLinksAndOpensThemAndTheMailAndStatsShowHoursMinutesSeconds()
 	{
 		string prefs = Host.NewPrefs();
-		File.WriteAllText(prefs, "f\ttmpName_Set_A_Time\t3725.5\n");
+		File.WriteAllText(prefs, "s\tPlayerName\tAnn\nf\tAnn_Set_A_Time\t3725.5\n");	// a player's own name is kept
 		string output = Host.Run("tap GUI_LanguageFlag_A_EN_ON\ntap GUI_Set_A_Social_A_About\nscreen\ndrag 250 600 250 200\nscreen\n"
 			+ "tap studio.example\ntap GUI_About_Email\ntap Back\ntap Statistics\nscreen\n", prefs);
 		Assert.DoesNotContain("] studio.example", Host.Screen(output, 0));

@@ -31,6 +31,16 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ClockGoalHoldsOnceItsDayAndTimeHavePassed()
+	{
+		SD_Mission mission = new SD_Mission { typeClock = true, dayEnd = 2, timeEnd = 12 };
+		Game.datas = new SD_GameDatas { mission = mission, dayCount = 3, clock = 8 };
+		Assert.True(_MissionType.TypeClock(mission));
+		Game.datas.dayCount = 2;
+		Assert.False(_MissionType.TypeClock(mission));
+	}
+
+	[Fact]
 	public void NoWeatherEventStartsWhileAnotherRuns()
 	{
 		Game.datas = new SD_GameDatas { levelSize = new Vector2(40, 40), duration = 200, rateRain = 49, rateCyclone = 49, rateTornado = 49, rateEarthQuake = 49 };

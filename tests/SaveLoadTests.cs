@@ -28,18 +28,20 @@ public class SaveLoadTests
 	// The creature rows of the saves in a PlayerPrefs file: index, name, type.
 	static string[] Creatures(string prefs) { return Regex.Matches(prefs, @"\\nFalse\*\d+\*\w+\*\d+\*").Select(m => m.Value).ToArray(); }
 
+	static readonly string[] French = { "--culture", "fr-FR" };	// a device whose decimal separator is a comma
+
 	[Fact]
 	public void SavedGameIsListedAndLoadsWithItsStructuresTwice()
 	{
 		string prefs = FreePlayTests.Unlocked();
 		string first = Host.Run(FreePlayTests.Start + "drag GUI_Set_A_Energy_Default 544 490\ndrag GUI_Set_A_Light_Default 480 461\n"
-			+ "tap x1\ntap x2\ntap x3\nframes 900\nscreen\ntap ||\ntap Save game\n", prefs);	// a wave has come
+			+ "tap x1\ntap x2\ntap x3\nframes 900\nscreen\ntap ||\ntap Save game\n", prefs, French);	// a wave has come
 		string saved = File.ReadAllText(prefs);
 		string cash = FreePlayTests.Hud(Host.Screen(first, 0))[0];
 		// The stats drawer stays open from one game to the next.
 		string load = "tap Load game\nscreen\ntap Load\nframes 300\n{0}frames 20\nscreen\nwhere 1 - Energy\nwhere 2 - Light\nwhere 3 - Energy\n";
 		string output = Host.Run("tap GUI_LanguageFlag_A_EN_ON\n" + string.Format(load, "tap GUI_Set_A_MenuStats_Button\n")
-			+ "tap ||\ntap Save game\ntap Back\ntap Main menu\ntap Yes\n" + string.Format(load, ""), prefs);
+			+ "tap ||\ntap Save game\ntap Back\ntap Main menu\ntap Yes\n" + string.Format(load, ""), prefs, French);
 
 		string list = Host.Screen(output, 0);
 		string name = Regex.Match(first, @"GameSave_(New_\d+)").Groups[1].Value;
