@@ -6,6 +6,7 @@ public class ComponentIA_Weather_EarthQuake : MonoBehaviour
 	ParticleSystem fxQuake, fxWave;
 	float step1End;
 	bool isStep1, isStep2;
+	Vector3 shake;
 	SD_Weather weather;
 	void Start () {
 		weather = new SD_Weather();
@@ -35,6 +36,8 @@ public class ComponentIA_Weather_EarthQuake : MonoBehaviour
 					Shake(step1End, Game.datas.stopTimeEarthQuake, false);
 				}else{
 					isStep2 = false;
+					CameraCore.trRotateY.localPosition -= shake;
+					shake = Vector3.zero;
 					InstantOff();
 				}
 			}
@@ -54,9 +57,9 @@ public class ComponentIA_Weather_EarthQuake : MonoBehaviour
 			weather.audioSource.volume = Mathf.Lerp(1, 0, progress);
 			pick = Mathf.Lerp(Game.datas.pickEarthQuake, 0, progress);
 		}
-		Vector3 posLocal = CameraCore.trRotateY.localPosition;
-		CameraCore.trRotateY.localPosition = new Vector3(Random.Range(posLocal.x-pick, posLocal.x+pick), 0,
-																			Random.Range(posLocal.z-pick, posLocal.z+pick));
+		Vector3 posLocal = CameraCore.trRotateY.localPosition - shake;
+		shake = new Vector3(Random.Range(-pick, pick), 0, Random.Range(-pick, pick));
+		CameraCore.trRotateY.localPosition = posLocal + shake;
 	}
 	void EffectState(bool state){
 		weather.audioSource.enabled = state;

@@ -123,6 +123,8 @@ public class ComponentIA_Weather_Tornado : MonoBehaviour
 			fxSand.emissionRate							= 5;
 			
 			goTornado.SetActive(state);
+			goGround.SetActive(false);
+			goGround.SetActive(true);
 			goSand.SetActive(false);
 			goSand.SetActive(true);
 			goDebris.SetActive(false);

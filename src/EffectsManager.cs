@@ -60,6 +60,8 @@ public class EffectsManager : MonoBehaviour
 	
 	private static void CreateFirstGoFromList(System.Collections.Generic.List<SD_FX> fxLs, string baseName, string source)
 	{
+		DeleteList(fxLs);
+		fxLs.Clear();
 		fxLs.Add( new SD_FX());
 		fxLs[0].New( Object.Instantiate( Resources.Load(source)) as GameObject, baseName, 0);
 		fxLs[0].go.transform.parent = ObjectList.goFxStock.transform;
@@ -72,8 +74,9 @@ public class EffectsManager : MonoBehaviour
 		DeleteList(explosion_A);
 		DeleteList(blood_A);
 
-		explosion_A = null;
-		blood_A = null;
+		explosion_A = new System.Collections.Generic.List<SD_FX>();
+		blood_A = new System.Collections.Generic.List<SD_FX>();
+		currentSetName = null;
 	}
 	
 	public static void DeleteList(System.Collections.Generic.List<SD_FX> ls)

@@ -17,7 +17,7 @@ public class Music : MonoBehaviour {
 		if (setName != currentSetName) {
 			currentSetName = setName;	
 			all = new List<SD_Bgm>();
-			LoadDatas (Game.setName);
+			LoadDatas (setName);
 		}
 		_isReady = true;
 	}
@@ -31,7 +31,7 @@ public class Music : MonoBehaviour {
 		if (current) {
 			Resources.UnloadAsset(current);
 		}
-		string filename = "Sound/" + Game.setName + "/BGM/" + bgm.fileName;
+		string filename = "Sound/" + currentSetName + "/BGM/" + bgm.fileName;
 		current = Resources.Load (filename) as AudioClip;
 		if(!current){ Debug.LogWarning("Musics.Load >> the following file couldn't be load : " + filename + ";"); }
 		return current;
@@ -46,7 +46,7 @@ public class Music : MonoBehaviour {
 		string str = gameplayDataFile.text;
 		string[] datasColumn = VELDANIA.Parse.String.ToArray(str, "\n");
 		
-		for (byte column=2; column< datasColumn.Length; column++) {
+		for (int column=2; column< datasColumn.Length; column++) {
 			string[] row = VELDANIA.Parse.String.ToArray(datasColumn[column], "\t");
 			if(row.Length >= 5){
 				SD_Bgm m = new SD_Bgm(){

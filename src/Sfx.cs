@@ -62,7 +62,7 @@ public class Sfx : MonoBehaviour {
 
 			all.Add(NewSource("TowerRifleShoot", 				path+"SFX_Arrow_A002"));
 			all.Add(NewSource("TowerRifleProjectileImpact",		path+"SFX_BloodImpact_B001"));
-			all.Add(NewSource("TowerRifleProjectileImpact",		path+"SFX_RocketLaunch_B002"));
+			all.Add(NewSource("TowerRocketShoot",				path+"SFX_RocketLaunch_B002"));
 			all.Add(NewSource("TowerRocketProjectileExplosion", path+"SFX_RocketExplosion_A003"));
 
 			all.Add(NewSource("MobDeathA", 				path+"SFX_CreatureDeath_A001"));

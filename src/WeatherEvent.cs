@@ -67,7 +67,7 @@ public class WeatherEvent : MonoBehaviour
 		testStopTimeNext = Game.datas.duration + 0.5f;
 	}
 	
-	public static void _Debug(string name, byte timeEnd)
+	public static void _Debug(string name, float timeEnd)
 	{
 		Debug.LogWarning("@"+Game.datas.duration+"/"+testNext+"  Weather >> "+ name + " >> end @" + timeEnd);
 	}

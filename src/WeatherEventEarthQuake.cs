@@ -35,7 +35,7 @@ public class WeatherEventEarthQuake : MonoBehaviour
 		Game.datas.isEarthQuake = true;
 		
 		go.SendMessage("State", true);
-		WeatherEvent._Debug("EarthQuake", Game.datas.stopTimeTornado);
+		WeatherEvent._Debug("EarthQuake", Game.datas.stopTimeEarthQuake);
 	}
 	
 	public static void State(bool state)

@@ -12,6 +12,7 @@ public class _Compass : MonoBehaviour
 	public static void Init(string setName){
 		if(setName != currentSetName){
 			currentSetName = setName;
+			if(go){ DestroyImmediate(go); DestroyImmediate(GameObject.Find("compass-0,0,0")); }
 			
 			go = Instantiate(Resources.Load(resourceRoot+setName+"/Compass")) as GameObject;
 			go.name = "Compass";

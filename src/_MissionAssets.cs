@@ -16,7 +16,7 @@ public class _MissionAssets : MonoBehaviour {
 		
 		if(goFxSpotAred == null){
 			goFxSpotAred = new List<GameObject>();
-			goFxSpotAred.Add(LoadPrefab("FX/GamePlay/FX_GamePlay_Spot_Awhite", "FxSpotAred"));
+			goFxSpotAred.Add(LoadPrefab("FX/GamePlay/FX_GamePlay_Spot_Ared", "FxSpotAred"));
 		}
 	}
 
@@ -56,6 +56,7 @@ public class _MissionAssets : MonoBehaviour {
 
 	public static void Unload(){//Déchargement des assets
 		if(goFxSpotAwhite != null)goFxSpotAwhite = DestroyList(goFxSpotAwhite);
+		if(goFxSpotAred != null)goFxSpotAred = DestroyList(goFxSpotAred);
 	}
 
 	static List<GameObject> DestroyList (List<GameObject> goLs){

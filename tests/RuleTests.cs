@@ -31,6 +31,25 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void EarthQuakeShakesTheCameraRoundWhereItStandsAndLeavesItThere()
+	{
+		Game.datas = new SD_GameDatas { levelSize = new Vector2(40, 40) };
+		Vector3 rest = new Vector3(3, 0, 4);
+		CameraCore.trRotateY = new GameObject("CameraRotateY").transform;
+		CameraCore.trRotateY.position = rest;
+		WeatherEventEarthQuake.Do();
+		float far = 0;
+		while (Game.datas.isEarthQuake)
+		{
+			Game.datas.duration += 0.1f;
+			EngineLoop.Frame();
+			far = Mathf.Max(far, Vector3.Distance(rest, CameraCore.trRotateY.position));
+		}
+		Assert.InRange(far, 0.01f, 1.5f);
+		Assert.True(Vector3.Distance(rest, CameraCore.trRotateY.position) < 0.001f);
+	}
+
+	[Fact]
 	public void ClockGoalHoldsOnceItsDayAndTimeHavePassed()
 	{
 		SD_Mission mission = new SD_Mission { typeClock = true, dayEnd = 2, timeEnd = 12 };
