@@ -52,7 +52,7 @@ public class Controller_Desktop : MonoBehaviour
 	
 	public static float TranslateCoef()
 	{
-		if(Input.GetMouseButton(2))
+		if(Input.GetMouseButton(2) || Input.GetKey(KeyCode.Space))
 		{
 			return Input.GetAxis("Mouse X") + Input.GetAxis("Mouse Y");
 		}

@@ -163,8 +163,8 @@ public class GUI_Allies : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Type 3 needs no energy. Otherwise it checks energySlot &gt; energyUsed − energy: with 10
-	/// slots, 8 used and a cost of 3, 10 &gt; 5 passes.
+	/// Type 3 needs no energy. Otherwise it checks energySlot &gt; energyUsed − energy, where a
+	/// cost is below 0: with 10 slots, 8 used and an energy of −3, 10 &gt; 11 fails.
 	/// </summary>
 	static bool HaveEnergy(int i){
 		if(Allies.lib[i].type == 3){

@@ -183,8 +183,8 @@ public class GUI_InGameStats : MonoBehaviour
 	
 	public static void InitForScreenRotation()
 	{
-		posShow = _GuiCore.screenSize.x - rectWindow.width;
-		posHide = _GuiCore.screenSize.x - rectButton.width;
+		posShow = _GuiCore.screenSize.x - rectWindow.width + rectButton.width * 0.4f;
+		posHide = _GuiCore.screenSize.x - rectButton.width * 0.7f;
 		
 		if (showWindow)
 		{

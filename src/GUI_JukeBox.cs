@@ -50,7 +50,7 @@ public class GUI_JukeBox : MonoBehaviour
 		
 		rectBGC					= new Rect(0, 0, 0, _GuiCore.coefSize*1000); rectBGC = new Rect((_GuiCore.screenSize.x-rectBGC.height)/2, (_GuiCore.screenSize.y-rectBGC.height)/2, rectBGC.height, rectBGC.height);
 		
-		rectBuy					= new Rect			(_GuiCore.coefSize*90, _GuiCore.coefSize*100, rectTitle.width, _GuiCore.coefSize*50);
+		rectBuy					= new Rect			(_GuiCore.coefSize*90, _GuiCore.coefSize*100, _GuiCore.coefSize*100, _GuiCore.coefSize*50);
 		
 		rectTitle				= new Rect			(rectBuy.x, _GuiCore.coefSize*180, _GuiCore.coefSize*100, rectBuy.height);
 		rectTitleContent		= new Rect			(_GuiCore.coefSize*150, rectTitle.y+rectTitle.height, rectTitle.width, rectBuy.height);

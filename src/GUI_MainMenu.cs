@@ -93,7 +93,7 @@ public class GUI_MainMenu : MonoBehaviour
 
     public static void Update()
     {
-        if (doSlide && AppRun.isMenuLanguage && show)
+        if (doSlide && !AppRun.isMenuLanguage && show)
         {
             print(slideProgress);
             slideProgress += Time.deltaTime * 0.1F;

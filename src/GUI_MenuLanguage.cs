@@ -6,6 +6,7 @@ public class GUI_MenuLanguage : MonoBehaviour
     static byte lineCount = 2;
 
     static int languageIndex = 0;
+    static bool stickHeld;
 
     public static List<ButtonLanguage> buttons = new List<ButtonLanguage>();
 
@@ -53,23 +54,24 @@ public class GUI_MenuLanguage : MonoBehaviour
 
         if (ControllerCore.isOuya)
         {
-            if (Input.GetAxis("Joy1 Axis 5") > 0)
+            if (!stickHeld && Input.GetAxis("Joy1 Axis 5") > 0)
             {
                 languageIndex++;
             }
-            else if (Input.GetAxis("Joy1 Axis 5") < 0)
+            else if (!stickHeld && Input.GetAxis("Joy1 Axis 5") < 0)
             {
                 languageIndex--;
             }
-            else if (Input.GetAxis("Joy1 Axis 6") > 0)
+            else if (!stickHeld && Input.GetAxis("Joy1 Axis 6") > 0)
             {
                 languageIndex += buttons.Count / lineCount;
             }
-            else if (Input.GetAxis("Joy1 Axis 6") < 0)
+            else if (!stickHeld && Input.GetAxis("Joy1 Axis 6") < 0)
             {
                 languageIndex -= buttons.Count / lineCount;
             }
 
+            stickHeld = Input.GetAxis("Joy1 Axis 5") != 0 || Input.GetAxis("Joy1 Axis 6") != 0;
             languageIndex = Mathf.Clamp(languageIndex, 0, buttons.Count - 1);
             LanguageManager.current = buttons[languageIndex].language;
         }

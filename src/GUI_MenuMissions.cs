@@ -31,7 +31,7 @@ public class GUI_MenuMissions : MonoBehaviour
         {
             currentSetName = Game.setName;
             texMapSlot = Resources.Load("GUI/Set_A/GUI_Set_A_Mission_Map_A") as Texture2D;
-            Missions.all[0].done = true;// demo debug
+            if (Debug.isDebugBuild) { Missions.all[0].done = true; }// demo debug
         }
 
         GUI_MenuCommon.SetScrollMin((int)(GUI_MenuCommon.rectWindowLeft.height - (rectButton.height * Missions.all.Count)), 0);

@@ -20,6 +20,7 @@ public class GUI_MenuStats : MonoBehaviour
 		
 		rectTitle = new Rect(0,0,GUI_MenuCommon.rectWindowLeft.width,topSize);
 				
+		rectIcon = new Rect(_GuiCore.coefSize*10,0,topSize,topSize);
 		rectName = new Rect(_GuiCore.coefSize*70,0,_GuiCore.coefSize*450,topSize);
 		rectLabel = new Rect(rectName.x+rectName.width,rectName.y,0,rectName.height);
 		rectLabel.width = GUI_MenuCommon.rectWindowLeft.width-rectLabel.x-_GuiCore.coefSize*100; 

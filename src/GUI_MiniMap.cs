@@ -40,6 +40,7 @@ public class GUI_MiniMap : MonoBehaviour
 		
 		Vector2 v2 = Game.datas.levelSize;
 		
+		if (texMap) { Destroy(texMap); }
 		texMap = new Texture2D((int)v2.x, (int)v2.y);
 		texMap.filterMode = FilterMode.Point;
 		

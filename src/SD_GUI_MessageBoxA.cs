@@ -26,6 +26,7 @@ public class SD_GUI_MessageBoxA {
             GUI.color = new Color(1f, 1f, 1f, 0.5f);
 			
             if(GUI.Button(rectLabelContinue, ("(" + LanguageManager.misc["PressToContinue"] + ")"), (GUIStyle)_GUISkin.main.FindStyle("InGameInstructionButton"))) {
+                GUI.color = Color.white;
                 return true; // We click once on the screen, we can leave the MessageBox
             }
 			
@@ -89,6 +90,7 @@ public class SD_GUI_MessageBoxA {
         this.minWidth = 1000 * _GuiCore.coefSize;
 		
         this.rectBGC.width = Mathf.Clamp(this.rectBGC.width, this.minWidth, 100000000);
+        if(this.centerTop || this.centerMiddle) this.rectBGC.x = (_GuiCore.screenSize.x - this.rectBGC.width) / 2;
         this.rectLabelContinue = new Rect(0, this.rectBGC.y + this.rectBGC.height - (this.lineHeight * 2), this.minWidth, this.lineHeight * 1.5f);
         this.rectLabelContinue.x = this.rectBGC.x + ((this.rectBGC.width - this.rectLabelContinue.width) / 2);
     }

@@ -49,11 +49,11 @@ public class FreePlayTests
 		Assert.Contains("Button [944 80 80 80] x.5", s[5]);
 
 		Assert.Contains("] Game Over ...", s[6]);
-		string killed = Regex.Match(s[6], @"Creatures killed\n.*\] (\d+)").Groups[1].Value;
+		string killed = Regex.Match(s[6], @"Creatures killed\n.*\n.*\] (\d+)").Groups[1].Value;
 		Assert.True(int.Parse(killed) > 0);
 		Assert.Contains("] All time", s[7]);
-		Assert.Matches(@"Creatures killed\n.*\] " + killed + "\n", s[7]);
-		Assert.Matches(@"Time played\n.*\] 0:0\d:\d\d\n", s[7]);
+		Assert.Matches(@"Creatures killed\n.*\n.*\] " + killed + "\n", s[7]);
+		Assert.Matches(@"Time played\n.*\n.*\] 0:0\d:\d\d\n", s[7]);
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class MenuTests
 		Assert.DoesNotContain("Free play", menu);
 		string missions = Host.Screen(output, 2);
 		Assert.Contains("Label [75 123 362 75] 1 - Camera basics", missions);
-		Assert.Contains("Button [75 198 362 75] 2 - First defence", missions);
+		Assert.Contains("Button [75 198 362 75] 2 - ??? (faded)", missions);	// until the first is done
 		Assert.Contains("3 - ??? (faded)", missions);
 	}
 
@@ -40,9 +40,10 @@ public class MenuTests
 	[InlineData("1280x720")]
 	public void LanguageScreenAndMainMenuFitTheScreen(string size)
 	{
-		string output = Host.Run("screen\ntap GUI_LanguageFlag_A_EN_ON\nscreen\n", null, "--size", size);
+		string output = Host.Run("screen\ntap GUI_LanguageFlag_A_EN_ON\nscreen\nframes 300\nscreen\n", null, "--size", size);
 		int w = int.Parse(size.Split('x')[0]), h = int.Parse(size.Split('x')[1]);
-		foreach (string screen in new[] { Host.Screen(output, 0), Host.Screen(output, 1) })
+		Assert.True(Host.Rect(Host.Screen(output, 1), "Missions")[0] > Host.Rect(Host.Screen(output, 2), "Missions")[0]);	// the buttons slide in
+		foreach (string screen in new[] { Host.Screen(output, 0), Host.Screen(output, 2) })
 		{
 			MatchCollection rects = Regex.Matches(screen, @"\[(\S+) (\S+) (\S+) (\S+)\]");
 			Assert.True(rects.Count > 10);
@@ -66,14 +67,14 @@ public class MenuTests
 		Assert.Contains("] Mary Major", Host.Screen(output, 1));
 		Assert.Contains("OpenURL: https://studio.example\n", output);
 		Assert.Contains("OpenURL: mailto:contact@studio.example?subject=%5Bjdoe%20-%20Shiro%20-%20EN%5D&body=\n", output);
-		Assert.Matches(@"Time played\n.*\] 1:02:05\n", Host.Screen(output, 2));
+		Assert.Matches(@"Time played\n.*\n.*\] 1:02:05\n", Host.Screen(output, 2));
 	}
 
 	[Fact]
 	public void EachLanguageShowsItsTextsAndTheJukeBoxPlaysTheTrackTapped()
 	{
 		string[] flags = { "FR", "CH", "RU", "SP", "AR", "EN" };
-		string script = "tap GUI_LanguageFlag_A_AR_OFF\ntap 874 405\nscreen\ntap 768 720\ntap 874 600\n" + string.Concat(flags.Select(f => "tap GUI_LanguageFlag_A_" + f + "_OFF\nscreen\n"))
+		string script = "tap GUI_LanguageFlag_A_AR_OFF\nframes 300\ntap 874 405\nscreen\ntap 768 720\nframes 300\ntap 874 600\n" + string.Concat(flags.Select(f => "tap GUI_LanguageFlag_A_" + f + "_OFF\nscreen\n"))
 			+ "tap Back\ntap Free play\nframes 300\nscreen\ntap GUI_Set_A_JukeBoxButton_A\ntap 3. Long Night\nscreen\n";
 		string output = Host.Run(script, FreePlayTests.Unlocked());
 		Assert.Matches("Label \\[128 20 768 75\\] [\uFE70-\uFEFF ]+\n[\\s\\S]*\\] 1 - [\uFE70-\uFEFF ]+\n", Host.Screen(output, 0));	// Arabic missions menu
@@ -94,10 +95,11 @@ public class MenuTests
 		Assert.Contains("FB.Feed(http://tinyurl.com/myq4kkn, studio.example - Shiro): error, not signed in\n", phone);
 		Assert.Contains("Flurry event: FreePlay_Start\n", phone);
 
-		string ouya = Host.Run("tap GUI_LanguageFlag_A_EN_OFF\nscreen\ntap Free play\nframes 300\nbutton 5\nbutton 5\nscreen\nbutton 4\nbutton 8\nscreen\n", FreePlayTests.Unlocked(), "--ouya");
-		Assert.DoesNotContain("Facebook", Host.Screen(ouya, 0));
-		Assert.Contains("] x3\n", Host.Screen(ouya, 1));
-		Assert.DoesNotContain("] ||\n", Host.Screen(ouya, 1));
-		Assert.Contains("] 3. Long Night\n", Host.Screen(ouya, 2));
+		string ouya = Host.Run("axis Joy1 Axis 5 1\nframes 5\naxis Joy1 Axis 5 0\nframes 1\nscreen\ntap GUI_LanguageFlag_A_EN_OFF\nscreen\ntap Free play\nframes 300\nbutton 5\nbutton 5\nscreen\nbutton 4\nbutton 8\nscreen\n", FreePlayTests.Unlocked(), "--ouya");
+		Assert.Contains("] GUI_LanguageFlag_A_FR_ON\n", Host.Screen(ouya, 0));	// a held stick moves one flag on
+		Assert.DoesNotContain("Facebook", Host.Screen(ouya, 1));
+		Assert.Contains("] x3\n", Host.Screen(ouya, 2));
+		Assert.DoesNotContain("] ||\n", Host.Screen(ouya, 2));
+		Assert.Contains("] 3. Long Night\n", Host.Screen(ouya, 3));
 	}
 }

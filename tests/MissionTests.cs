@@ -46,6 +46,7 @@ public class MissionTests
 	public void TutoBasicBuildsABaseAndHoldsTwoWaves()
 	{
 		string prefs = Host.NewPrefs();
+		File.WriteAllText(prefs, "s\tMission\t1,0,0,0,\n");	// as TutoIntroTeachesTheCameraAndSpeed leaves it
 		string output = Host.Run(Start("2 - First defence") +
 			"tap (Tap to continue)\nframes 1\nscreen\n" +
 			"tap GUI_Set_A_MenuStats_Button\nframes 30\ntap (Tap to continue)\nframes 1\ntap (Tap to continue)\nframes 60\nscreen\n" +

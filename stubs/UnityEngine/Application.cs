@@ -50,6 +50,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogWarning(object message) { Console.WriteLine("WARNING: " + message); }
 		public static void LogError(object message) { Console.WriteLine("ERROR: " + message); }
+		public static bool isDebugBuild;	// a release build on the device
 	}
 
 	public static class PlayerPrefs
