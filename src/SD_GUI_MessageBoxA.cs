@@ -19,13 +19,13 @@ public class SD_GUI_MessageBoxA {
         GUI.DrawTexture(rectBGC, texBGC, ScaleMode.StretchToFill);
         // Display the text (related to current language)
 		
-        GUI.Label(rectLabel, text, (GUIStyle)_GUISkin.main.FindStyle("InGameInstruction"));
+        GUI.Label(rectLabel, text, _GUISkin.main.FindStyle("InGameInstruction"));
 		
         //display "Press ... to continue" only if showToContinueLabel is true
         if(showToContinueLabel && !AppRun.isGamePaused) {
             GUI.color = new Color(1f, 1f, 1f, 0.5f);
 			
-            if(GUI.Button(rectLabelContinue, ("(" + LanguageManager.misc["PressToContinue"] + ")"), (GUIStyle)_GUISkin.main.FindStyle("InGameInstructionButton"))) {
+            if(GUI.Button(rectLabelContinue, ("(" + LanguageManager.misc["PressToContinue"] + ")"), _GUISkin.main.FindStyle("InGameInstructionButton"))) {
                 GUI.color = Color.white;
                 return true; // We click once on the screen, we can leave the MessageBox
             }
