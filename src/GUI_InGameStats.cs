@@ -67,8 +67,7 @@ public class GUI_InGameStats : MonoBehaviour
 
 		texNoResource = Resources.Load("GUI/GUI_NoResource_A") as Texture2D;
 		
-		var noResourceWidth = v2.y * 1.8f;
-		rectNoResource = new Rect(0, _GuiCore.coefSize * 5, rectWindow.width, noResourceWidth);
+		rectNoResource = new Rect(0, _GuiCore.coefSize * 5, rectWindow.width, v2.y * 1.8f);
 		
 		_isReady = true;
 	}
@@ -229,10 +228,9 @@ public class GUI_InGameStats : MonoBehaviour
 	
 	public static void Reset()
 	{
-		bool defaultBool = false;
-		buttonPressed = defaultBool;
-		showWindow = defaultBool;
-		isOpen = defaultBool;
+		buttonPressed = false;
+		showWindow = false;
+		isOpen = false;
 		rectWindow.x = posHide;
 	}
 }
