@@ -167,7 +167,7 @@ public class GUI_Allies : MonoBehaviour {
 	/// cost is below 0: with 10 slots, 8 used and an energy of −3, 10 &gt; 11 fails.
 	/// </summary>
 	static bool HaveEnergy(int i){
-		if(Allies.lib[i].type == 3){
+		if(Allies.lib[i].type == SD_IA.Type.special){
 			return true;
 		}
 		if(Game.datas.energySlot > Game.datas.energyUsed - Allies.lib[i].energy){
