@@ -99,22 +99,19 @@ public class PlayerStat : MonoBehaviour
 	
 	private static string Name(string stat)
 	{
-		string _name = Game.playerName + "_" + Game.setName + "_" + stat;
-		return _name;
+		return Game.playerName + "_" + Game.setName + "_" + stat;
 	}
 	
 	#region TEST
 	//Boolean
 	public static int SetIntFromBool(bool state)
 	{
-		int i = (state)?1:0;
-		return i;
+		return (state)?1:0;
 	}
 	
 	public static bool SetBoolFromInt(int value)
 	{
-		bool b = (value == 1)?true:false;
-		return b;
+		return (value == 1)?true:false;
 	}
 	#endregion
 }
