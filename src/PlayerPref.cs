@@ -287,14 +287,12 @@ public class PlayerPref : MonoBehaviour
 	//Boolean
 	public static int SetIntFromBool(bool state)
 	{
-		int i = (state)?1:0;
-		return i;
+		return (state)?1:0;
 	}
 	
 	public static bool SetBoolFromInt(int value)
 	{
-		bool b = (value == 1)?true:false;
-		return b;
+		return (value == 1)?true:false;
 	}
 	#endregion
 }
