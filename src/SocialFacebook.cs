@@ -65,12 +65,9 @@ public class SocialFacebook : MonoBehaviour {
 	/// _Social.
 	/// </summary>
 	public static void ShowFeed(){
-		string d = string.Empty;
-		d = _Social.urlAndroid;
-		
 		FB.Feed(
 			string.Empty, 
-			d, 
+			_Social.urlAndroid, 
 			string.Empty,
 			_Social.appName, 
 			_Social.appDetail, 
