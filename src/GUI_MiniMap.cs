@@ -83,8 +83,8 @@ public class GUI_MiniMap : MonoBehaviour
 			camera.orthographic = true;
 			camera.farClipPlane = goCamera.transform.position.y + 1;
 			
-			Vector2 v2_1 = new Vector2(rectMap.width / Screen.width, rectMap.height / Screen.height);
-			camera.rect = new Rect(0, 1 - v2_1.y, v2_1.x, v2_1.y);
+			Vector2 viewportSize = new Vector2(rectMap.width / Screen.width, rectMap.height / Screen.height);
+			camera.rect = new Rect(0, 1 - viewportSize.y, viewportSize.x, viewportSize.y);
 		}
 		
 		State(false);
