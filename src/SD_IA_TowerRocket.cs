@@ -8,7 +8,7 @@ public class SD_IA_TowerRocket
 	public bool isActive;
 	public void Init(SD_IA _ia){
 		ia = _ia;
-		component = (ComponentTower_Rocket) ia.go.AddComponent<ComponentTower_Rocket>();
+		component = ia.go.AddComponent<ComponentTower_Rocket>();
 		component.tower = this;
 		projectile = new SD_IA_ProjectileRocket();
 		projectile.Init(ia);
