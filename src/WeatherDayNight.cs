@@ -73,7 +73,7 @@ public class WeatherDayNight : MonoBehaviour
 		}
 		else if(Game.datas.clock > sunriseStart && Game.datas.clock <= sunriseEnd)
 		{
-			float tVal = (float)(sunriseEnd-Game.datas.clock);
+			float tVal = sunriseEnd-Game.datas.clock;
 			if(Game.datas.isRedMoon)
 			{
 				WeatherRedMoon.Begin(tVal);
@@ -96,7 +96,7 @@ public class WeatherDayNight : MonoBehaviour
 				WeatherRedMoon.Test();
 			}
 			
-			float tVal = (float)(sunsetEnd-Game.datas.clock);
+			float tVal = sunsetEnd-Game.datas.clock;
 			if(Game.datas.isRedMoon)
 			{
 				WeatherRedMoon.End(tVal);
