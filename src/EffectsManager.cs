@@ -51,7 +51,7 @@ public class EffectsManager : MonoBehaviour
 
 		int current = fxLs.Count;
 		fxLs.Add( new SD_FX());
-		fxLs[current].New( Object.Instantiate( (GameObject)fxLs[0].go) as GameObject, fxLs[0].baseName, current+1);
+		fxLs[current].New( Object.Instantiate( fxLs[0].go) as GameObject, fxLs[0].baseName, current+1);
 		fxLs[current].go.transform.parent = ObjectList.goFxStock.transform;
 		
 		fxLs[current].Active(true, pos);
