@@ -20,14 +20,14 @@ public class _GameNewCore : MonoBehaviour
 	public static void Do(){
 		// Init
 		if(step==0){
-			A();
+			InitBeforeMap();
 			step++;
 		}else if(step==1){
 			Map.New(map,mapASCII);
 			Game._Debug("Map");
 			GUI_MiniMap.NewGame();
 		}else if(step==2){
-			B();
+			InitAfterMap();
 			step++;
 		}else if(step==3){
 			// End
@@ -44,7 +44,7 @@ public class _GameNewCore : MonoBehaviour
 		}
 	}
 	
-	public static void A(){
+	public static void InitBeforeMap(){
 		GUI_Loading.Init();
 		GUI_MainMenu.End();
 		Game._Debug("isMenuMain");
@@ -83,7 +83,7 @@ public class _GameNewCore : MonoBehaviour
 		WeatherCore.Init();
 	}
 	
-	public static void B(){
+	public static void InitAfterMap(){
 		DarkArea.Init();
 		Game._Debug("DarkArea");
 		DarkArea.SetAllLights();
