@@ -190,7 +190,7 @@ partial class Map {
 				all[(int)index.x , (int)index.y].meshrenderer.enabled = state;
 			}
 		}else{
-			int halfS = (int)((size - 1) / 2);
+			int halfS = (size - 1) / 2;
 			
 			int x = 0;
 			int y = 0;
