@@ -82,7 +82,7 @@ public class DarkArea : MonoBehaviour
 		SetBlack(Game.datas.levelSize);
 		
 		if(lsPos.Count > 0)
-			VELDANIA.Texture.Pixel.EditAreaFromPositionLs(new Color(1, 1, 1, 0), lsPos, lsRadius, texDark);
+			VELDANIA.Texture.Pixel.EditAreaFromPositionLs(light, lsPos, lsRadius, texDark);
 		
 		SetOutsideArea();
 	}
