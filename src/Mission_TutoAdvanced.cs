@@ -21,7 +21,7 @@ public class Mission_TutoAdvanced : MonoBehaviour {
 	/// Latest count of allies with type 4 and level 4, shown as the numerator of the step 17
 	/// message. It stays 0 until step 18 first counts.
 	/// </summary>
-	private static int _tmpInt			= 0;
+	private static int towerUpgradedCount	= 0;
 	
 	public static void Update()
 	{
@@ -209,7 +209,7 @@ public class Mission_TutoAdvanced : MonoBehaviour {
 		}
 		else if(Game.datas.mission.currentStep == 17)
 		{
-			GUI_InGameInstruction.messageBoxA.EditText(false, LanguageManager.tutoAdvanced["TowerUpgrade"]+" : "+_tmpInt+"/"+ _MissionManager.countTest);
+			GUI_InGameInstruction.messageBoxA.EditText(false, LanguageManager.tutoAdvanced["TowerUpgrade"]+" : "+towerUpgradedCount+"/"+ _MissionManager.countTest);
 				
 			if(!_MissionManager.stepInitDone)
 			{
@@ -240,15 +240,15 @@ public class Mission_TutoAdvanced : MonoBehaviour {
 
 				// Zeroed before each count, so the displayed value is a fresh total rather than a
 				// running sum.
-				_tmpInt = 0;
+				towerUpgradedCount = 0;
 				foreach(SD_IA _ass in Allies.all) {
 					if(_ass.type == 4 && _ass.level == 4)
-						_tmpInt ++;
+						towerUpgradedCount ++;
 				}
 				
 				
 				// Needs at least 10 such allies.
-				if(_tmpInt >= _MissionManager.countTest)
+				if(towerUpgradedCount >= _MissionManager.countTest)
 					_MissionManager.NextStep();
 				else
 					Game.datas.mission.currentStep -= 1;
