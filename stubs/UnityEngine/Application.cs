@@ -117,7 +117,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		// The Resources folder; the host sets it (default: beside the program).
+		// The Resources folder, beside the program.
 		public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 		static Dictionary<string, string> files;
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
