@@ -113,7 +113,7 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value); }
 	}
 
-	public class AsyncOperation { public bool isDone = true; }
+	public class AsyncOperation { }
 
 	public static class Resources
 	{

@@ -213,7 +213,6 @@ namespace UnityEngine
 
 	public class GUITexture : GUIElement
 	{
-		public Texture texture;
 		public Rect pixelInset;
 		// Screen coordinates from the bottom-left, as Input.mousePosition.
 		public bool HitTest(Vector3 screenPosition)

@@ -204,7 +204,6 @@ namespace UnityEngine
 		internal override string GetName() { return gameObject.name; }
 		internal override void SetName(string value) { gameObject.name = value; }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		internal virtual Component CloneComponent() { return (Component)MemberwiseClone(); }
 		internal virtual void OnActivated() { }
 		internal virtual void Tick(float dt) { }
