@@ -88,8 +88,6 @@ public class GUI_MenuLanguage : MonoBehaviour
 
             Rect rect = buttons[i].rectMain;
 
-            rect.y = rect.y;
-
             GUI.DrawTexture(rect, t);
 
             if (GUI.Button(rect, string.Empty, _GUISkin.empty.button))
