@@ -1,6 +1,6 @@
 // The start: does Unity's part for the game's scripts. It builds the main scene's objects, runs the
 // engine loop frame by frame, applies the commands typed on stdin (one a line) and prints what the
-// screen shows. Options: --platform android|desktop, --ouya, --prefs FILE, --size WxH, --seed N,
+// screen shows. Options: --platform android|desktop|ios, --ouya, --prefs FILE, --size WxH, --seed N,
 // --culture NAME (the device's locale; invariant by default).
 using System;
 using System.Collections.Generic;
