@@ -99,7 +99,7 @@ public class MissionTests
 			// the two level-3 rifle towers to level 4; then 100 creatures come
 			"tap (Tap to continue)\nframes 90\nscreen\n" +
 			"tap 18 - Sentry\ntap OBJ_PopUpMenu_LvlUp\ntap 19 - Sentry\ntap OBJ_PopUpMenu_LvlUp\nframes 60\n" + Faster + "frames 250\nscreen\n" +
-			"tap (Tap to continue)\nframes 1\ntap Back\nframes 1\nscreen\n", prefs, "--seed", "22");	// a seed where towers once lost their seek trigger
+			"tap (Tap to continue)\nframes 1\ntap Back\nframes 1\nscreen\n", prefs, "--seed", "22");	// a seed where a tower's seek trigger has to fire again after its collider was off
 		Assert.DoesNotContain("Free play", Host.Screen(output, 0));
 		Assert.Contains("Your energy is running out! >> 90/110", Host.Screen(output, 1));
 		Assert.Contains("Energy available : 110/125", Host.Screen(output, 2));
