@@ -136,6 +136,6 @@ public class GUI_MenuCommon : MonoBehaviour
 	{
 		GUI.color	= color;
 		GUI.DrawTexture(new Rect(rectLineHorizontal.x, posY, rectLineHorizontal.width, rectLineHorizontal.height), _GUI.texRgbWhite, ScaleMode.StretchToFill);
-		GUI.color	= new Color(1,1,1, 1);
+		GUI.color	= Color.white;
 	}
 }
